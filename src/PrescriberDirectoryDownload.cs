@@ -48,7 +48,7 @@ class PrescriberDirectoryDownload
                 string XMLReq = "";
                 DataTable dtPharmacy = DB.GetData("select top 1 * from rx_pharmacy");
                 if (!(dtPharmacy.Rows.Count > 0)) return;
-                this.objGeneral = new HLS.SureScript.ClsGeneral(HLS.SureScript.ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
+                this.objGeneral = new HLS.SureScript.ClsGeneral(ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
                 DeserialiseXMLtoObject deserialirXML = new DeserialiseXMLtoObject();
                 XMLReq = objGeneral.DirectoryDownloadRequest(dtSetting);
                 if (XMLReq == "") return;
@@ -225,7 +225,7 @@ class PrescriberDirectoryDownload
             string resServices = "";
             string className = "";
             string downloadLink = "";
-            objGeneral = new HLS.SureScript.ClsGeneral(HLS.SureScript.ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
+            objGeneral = new HLS.SureScript.ClsGeneral(ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
             DeserialiseXMLtoObject deserialirXML = new DeserialiseXMLtoObject();
             string PostDirectoryMsgURL = "";
             string UserName = "";
@@ -304,7 +304,7 @@ class PrescriberDirectoryDownload
             string resServices = "";
             string className = "";
             string downloadLink = "";
-            objGeneral = new HLS.SureScript.ClsGeneral(HLS.SureScript.ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
+            objGeneral = new HLS.SureScript.ClsGeneral(ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
             DeserialiseXMLtoObject deserialirXML = new DeserialiseXMLtoObject();
             string PostDirectoryMsgURL = "";
             string UserName = "";
@@ -396,7 +396,7 @@ class PrescriberDirectoryDownload
                 string XMLReq = "";
                 DataTable dtPharmacy = DB.GetData("select top 1 * from rx_pharmacy");
                 if (!(dtPharmacy.Rows.Count > 0)) return;
-                this.objGeneral = new HLS.SureScript.ClsGeneral(HLS.SureScript.ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
+                this.objGeneral = new HLS.SureScript.ClsGeneral(ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
                 DeserialiseXMLtoObject deserialirXML = new DeserialiseXMLtoObject();
                 XMLReq = objGeneral.FullyDirectoryDownloadRequest(dtSetting);
                 if (XMLReq == "") return;
