@@ -33,6 +33,14 @@ class Program
                     Console.WriteLine("------- Prescriber Nightly Update Complete on " + System.DateTime.Now + " ....Please Do not Close Window -----------------------");
                 }
             }
+            // The full directory download is due the same way as the nightly update.
+            dt = DB.GetData("select isnull(SS_FullyPrescriberUpdate,getdate()) as 'SS_FullyPrescriberUpdate' from ss_setting");
+            if (dt.Rows.Count > 0 && System.DateTime.Now.Date >= Convert.ToDateTime(dt.Rows[0]["SS_FullyPrescriberUpdate"].ToString()).Date)
+            {
+                Console.WriteLine("------- Prescriber Full Directory Update Start on " + System.DateTime.Now + " ....Please Do not Close Window --------------------------");
+                presDirDown.FullyDownloadPrescriberUpdate();
+                Console.WriteLine("------- Prescriber Full Directory Update Complete on " + System.DateTime.Now + " ....Please Do not Close Window -----------------------");
+            }
         }
         catch (Exception ex)
         {

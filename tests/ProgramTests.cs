@@ -58,6 +58,19 @@ public class ProgramTests
     }
 
     [Fact]
+    public void FullDownloadRunsWhenDueAndMovesItsDateSevenDaysOn()
+    {
+        Serve();
+        Run("0", "null");
+        Sql("update ss_setting set SS_NightlyUpdate = '2999-01-01'");
+        RunProgram();
+
+        AssertUpdated(3);
+        Assert.Equal(DateTime.Today.AddDays(7), DateOf("SS_FullyPrescriberUpdate"));
+        Assert.Equal(new DateTime(2999, 1, 1), DateOf("SS_NightlyUpdate"));
+    }
+
+    [Fact]
     public void NothingIsUpdatedWithoutAUserNameOrWithAnUnknownDirectoryAddress()
     {
         Serve();
