@@ -12,7 +12,7 @@ public class DatabaseTests
     public void PrescriberMasterDataReplacesRowsBySpi()
     {
         Create();
-        Sql("insert into ss_prescriberMaster (SPI, LastName, ServiceLevel) values ('100', 'OLD', 1)");
+        DB.GetData("insert into ss_prescriberMaster (SPI, LastName, ServiceLevel) values ('100', 'OLD', 1)");
         DataTable master = new DataTable();
         master.Columns.Add("RecordID", typeof(int));
         master.Columns.Add("SPI", typeof(string));
@@ -23,7 +23,7 @@ public class DatabaseTests
 
         new PrescriberDirectoryDownload().SSPrescriberMasterData(master);
 
-        DataTable rows = Sql("select SPI, LastName, typeof(ServiceLevel), ServiceLevel, RecordID from ss_prescriberMaster order by SPI");
+        DataTable rows = DB.GetData("select SPI, LastName, typeof(ServiceLevel), ServiceLevel, RecordID from ss_prescriberMaster order by SPI");
         Assert.Equal(2, rows.Rows.Count);
         Assert.Equal("100|O'NEIL|integer|3|", string.Join("|", rows.Rows[0].ItemArray));
         Assert.Equal("200|SMITH|integer|5|", string.Join("|", rows.Rows[1].ItemArray));
@@ -33,8 +33,8 @@ public class DatabaseTests
     public void LookUpsFindMatchesAndAnswerBlankOnMisses()
     {
         Create();
-        Sql("insert into rx_master (RecordID, Type, TransmitCode) values (11, 'state', 'NY'), (12, 'AMA_Speciality_Code', 'FM')");
-        Sql("insert into SS_Dir_ErrorCode (MsgType, Code, Header) values ('Error', '1000', 'First'), ('Error', '1000', 'Second')");
+        DB.GetData("insert into rx_master (RecordID, Type, TransmitCode) values (11, 'state', 'NY'), (12, 'AMA_Speciality_Code', 'FM')");
+        DB.GetData("insert into SS_Dir_ErrorCode (MsgType, Code, Header) values ('Error', '1000', 'First'), ('Error', '1000', 'Second')");
         PrescriberDirectoryDownload download = new PrescriberDirectoryDownload();
 
         Assert.Equal("11", download.GetStateMaster("NY"));
@@ -49,13 +49,13 @@ public class DatabaseTests
     public void TSqlFormsGiveWhatSqlServerWould()
     {
         Create();
-        Sql("insert into ss_setting (SS_Live) values ('1'), ('0')");
+        DB.GetData("insert into ss_setting (SS_Live) values ('1'), ('0')");
 
-        Assert.Equal(DateTime.Today, Convert.ToDateTime(Sql("select isnull(SS_NightlyUpdate,getdate()) as 'SS_NightlyUpdate' from ss_setting").Rows[0]["SS_NightlyUpdate"].ToString()).Date);
-        DataTable top = Sql("select top 1 * from ss_setting");
+        Assert.Equal(DateTime.Today, Convert.ToDateTime(DB.GetData("select isnull(SS_NightlyUpdate,getdate()) as 'SS_NightlyUpdate' from ss_setting").Rows[0]["SS_NightlyUpdate"].ToString()).Date);
+        DataTable top = DB.GetData("select top 1 * from ss_setting");
         Assert.Equal(1, top.Rows.Count);
         Assert.Equal("1", top.Rows[0]["SS_Live"]);
-        Sql("update ss_setting set SS_NightlyUpdate=DateAdd(day, 1, getdate())");
+        DB.GetData("update ss_setting set SS_NightlyUpdate=DateAdd(day, 1, getdate())");
         Assert.Equal(DateTime.Today.AddDays(1), DateOf("SS_NightlyUpdate"));
     }
 }

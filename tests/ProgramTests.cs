@@ -13,35 +13,35 @@ public class ProgramTests
 
     static string Prescriber(string spi)
     {
-        DataRow row = Sql("select * from rx_prescriber where Sure_Scripts_SPI = '" + spi + "'").Rows[0];
+        DataRow row = DB.GetData("select * from rx_prescriber where Sure_Scripts_SPI = '" + spi + "'").Rows[0];
         return row["SS_ServiceLevel"] + "|" + row["SS_ActiveStartTime"] + "|" + row["SS_ActiveEndTime"] + "|" + row["IsSureScript"];
     }
 
-    static void AssertUpdated(int total)
+    static void AssertUpdated()
     {
         Assert.Equal("1|01/15/2020|12/31/2099|1", Prescriber("1234567890001"));
         Assert.Equal("11|03/10/2019|01/01/2030|1", Prescriber("1234567890003"));
-        Assert.Equal("Total : " + total + " Prescriber Updated From Surescript.", Sql("select Description from Rx_DailyActivityLog").Rows[0][0]);
-        Assert.Equal(0, Sql("select * from SS_DownloadFullPrescriberDirectory").Rows.Count);
+        Assert.Equal("Total : 3 Prescriber Updated From Surescript.", DB.GetData("select Description from Rx_DailyActivityLog").Rows[0][0]);
+        Assert.Equal(0, DB.GetData("select * from SS_DownloadFullPrescriberDirectory").Rows.Count);
     }
 
-    static void Run(string live, string fullyUpdate = "'2999-01-01'")
+    static void Prepare(string live, string fullyUpdate = "'2999-01-01'")
     {
         Create(withSample: true);
-        Sql("update ss_setting set SS_Live = '" + live + "', SS_FullyPrescriberUpdate = " + fullyUpdate);
+        DB.GetData("update ss_setting set SS_Live = '" + live + "', SS_FullyPrescriberUpdate = " + fullyUpdate);
     }
 
     [Fact]
     public void NightlyUpdateOnProductionUpdatesPrescribersOnFileAndSkipsABadRow()
     {
         Serve(BadStartLine);
-        Run("1");
+        Prepare("1");
         RunProgram();
 
-        AssertUpdated(3);
+        AssertUpdated();
         Assert.Equal("|||0", Prescriber("5555555550001"));
         Assert.Contains("Function Name : UpdateDirectoryPrescriberToLocalDB", ErrorLog());
-        Assert.Equal(0, Sql("select * from rx_prescriber where Sure_Scripts_SPI = '9999999990001'").Rows.Count);
+        Assert.Equal(0, DB.GetData("select * from rx_prescriber where Sure_Scripts_SPI = '9999999990001'").Rows.Count);
         Assert.Equal(DateTime.Today.AddDays(1), DateOf("SS_NightlyUpdate"));
         Assert.Equal(new DateTime(2999, 1, 1), DateOf("SS_FullyPrescriberUpdate"));
     }
@@ -50,10 +50,10 @@ public class ProgramTests
     public void NightlyUpdateOnStagingUpdatesPrescribersOnFile()
     {
         Serve();
-        Run("0");
+        Prepare("0");
         RunProgram();
 
-        AssertUpdated(3);
+        AssertUpdated();
         Assert.Equal(DateTime.Today.AddDays(1), DateOf("SS_NightlyUpdate"));
     }
 
@@ -61,11 +61,11 @@ public class ProgramTests
     public void FullDownloadRunsWhenDueAndMovesItsDateSevenDaysOn()
     {
         Serve();
-        Run("0", "null");
-        Sql("update ss_setting set SS_NightlyUpdate = '2999-01-01'");
+        Prepare("0", "null");
+        DB.GetData("update ss_setting set SS_NightlyUpdate = '2999-01-01'");
         RunProgram();
 
-        AssertUpdated(3);
+        AssertUpdated();
         Assert.Equal(DateTime.Today.AddDays(7), DateOf("SS_FullyPrescriberUpdate"));
         Assert.Equal(new DateTime(2999, 1, 1), DateOf("SS_NightlyUpdate"));
     }
@@ -74,18 +74,18 @@ public class ProgramTests
     public void NothingIsUpdatedWithoutAUserNameOrWithAnUnknownDirectoryAddress()
     {
         Serve();
-        Run("0");
-        Sql("update ss_setting set Stagging_Directory_UserName = ''");
+        Prepare("0");
+        DB.GetData("update ss_setting set Stagging_Directory_UserName = ''");
         RunProgram();
         Assert.Equal("|||0", Prescriber("1234567890001"));
-        Assert.Equal(0, Sql("select * from Rx_DailyActivityLog").Rows.Count);
-        Assert.Equal(0, Sql("select * from ss_setting where SS_NightlyUpdate is not null").Rows.Count);
+        Assert.Equal(0, DB.GetData("select * from Rx_DailyActivityLog").Rows.Count);
+        Assert.Equal(0, DB.GetData("select * from ss_setting where SS_NightlyUpdate is not null").Rows.Count);
 
-        Sql("update ss_setting set Stagging_Directory_UserName = 'diruser', Stagging_PostDirectoryMsg_URL = 'http://localhost:8731/nodirectory'");
+        DB.GetData("update ss_setting set Stagging_Directory_UserName = 'diruser', Stagging_PostDirectoryMsg_URL = 'http://localhost:8731/nodirectory'");
         RunProgram();
         Assert.Equal("|||0", Prescriber("1234567890001"));
         Assert.Contains("Directory address not known", ErrorLog());
-        Assert.Equal(0, Sql("select * from ss_setting where SS_NightlyUpdate is not null").Rows.Count);
+        Assert.Equal(0, DB.GetData("select * from ss_setting where SS_NightlyUpdate is not null").Rows.Count);
     }
 
     [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using WebServicesStub;
 using Xunit;
@@ -46,14 +45,9 @@ static class Workplace
         typeof(ClsConfig).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
     }
 
-    public static DataTable Sql(string query)
-    {
-        return DB.GetData(query);
-    }
-
     public static DateTime DateOf(string column)
     {
-        return Convert.ToDateTime(Sql("select " + column + " from ss_setting").Rows[0][0]).Date;
+        return Convert.ToDateTime(DB.GetData("select " + column + " from ss_setting").Rows[0][0]).Date;
     }
 
     public static string ErrorLog()
