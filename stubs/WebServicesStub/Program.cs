@@ -37,25 +37,17 @@ namespace WebServicesStub
             listener.Prefixes.Add(address);
         }
 
-        public string DirectoryAddress { get { return address + "directory"; } }
-
         public void Start()
         {
             listener.Start();
             new Thread(() =>
             {
-                while (listener.IsListening)
+                while (true)
                 {
-                    try { HttpListenerContext context = listener.GetContext(); ThreadPool.QueueUserWorkItem(_ => Handle(context)); }
-                    catch (HttpListenerException) { }
-                    catch (ObjectDisposedException) { }
+                    HttpListenerContext context = listener.GetContext();
+                    ThreadPool.QueueUserWorkItem(_ => Handle(context));
                 }
             }) { IsBackground = true }.Start();
-        }
-
-        public void Stop()
-        {
-            listener.Close();
         }
 
         void Handle(HttpListenerContext context)
@@ -98,16 +90,20 @@ namespace WebServicesStub
             using (Stream entry = zip.CreateEntry(Path.GetFileName(directoryFile)).Open())
             using (FileStream source = File.OpenRead(directoryFile))
                 source.CopyTo(entry);
-            return new XElement(Msg + "Message", new XElement(Msg + "Body",
-                new XElement(Msg + "DirectoryDownloadResponse", new XElement(Msg + "URL", name)))).ToString();
+            return Message(new XElement(Msg + "DirectoryDownloadResponse", new XElement(Msg + "URL", name)));
         }
 
         static string ErrorMessage(string descriptionCode, string description)
         {
-            return new XElement(Msg + "Message", new XElement(Msg + "Body", new XElement(Msg + "Error",
+            return Message(new XElement(Msg + "Error",
                 new XElement(Msg + "Code", "900"),
                 new XElement(Msg + "DescriptionCode", descriptionCode),
-                new XElement(Msg + "Description", description)))).ToString();
+                new XElement(Msg + "Description", description)));
+        }
+
+        static string Message(XElement body)
+        {
+            return new XElement(Msg + "Message", new XElement(Msg + "Body", body)).ToString();
         }
 
         string SoapAnswer(string envelope)
@@ -138,7 +134,7 @@ namespace WebServicesStub
         // Sends the message to the directory, when the address is the directory's.
         string DirectoryRequest(string url, string xml)
         {
-            if (url != DirectoryAddress) return ErrorMessage("1000", "No directory at " + url);
+            if (url != address + "directory") return ErrorMessage("1000", "No directory at " + url);
             using (WebClient client = new WebClient())
                 return client.UploadString(url, xml);
         }
