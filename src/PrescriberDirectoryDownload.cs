@@ -111,7 +111,7 @@ class PrescriberDirectoryDownload
             }
 
             // Both the nightly and the full paths load into the same staging table, so the two
-            // must not run at the same time.
+            // must not run at the same time. A failed load throws, which ends the run here.
             ExtractPrescriberDirFile(path, "SS_DownloadFullPrescriberDirectory");
 
             UpdateDownloadPrescriber(PostDirectoryMsgURL, "SS_DownloadFullPrescriberDirectory");
@@ -164,9 +164,8 @@ class PrescriberDirectoryDownload
             {
                 query = "";
                 trans = dtPrescriber.Rows[i]["SPI"].ToString().Trim();
-                // A row with a blank SPI ends the whole loop, not just that row. No further rows
-                // are processed, and the count is neither logged nor returned.
-                if (trans == "") return "";
+                // A row with a blank SPI is skipped, and the rows after it are still processed.
+                if (trans == "") continue;
                 DataTable dt = DB.GetData("select recordid from rx_prescriber where Sure_Scripts_SPI='" + SqlEscape(trans) + "'");
                 
                 Name = dtPrescriber.Rows[i]["LastName"].ToString().Trim() + "," + dtPrescriber.Rows[i]["FirstName"].ToString().Trim();
@@ -594,11 +593,12 @@ class PrescriberDirectoryDownload
 
     private string UnzipPrescriberDir(string ZipPath)
     {
+        ZipStorer zip = null;
         try
         {
             string path = "",test="";
             if (ZipDirPath == "" || ZipPath == "") return "";
-            ZipStorer zip = ZipStorer.Open(ZipPath, System.IO.FileAccess.Read);
+            zip = ZipStorer.Open(ZipPath, System.IO.FileAccess.Read);
 
             // Read the central directory collection
             List<ZipStorer.ZipFileEntry> dir = zip.ReadCentralDir();
@@ -626,6 +626,7 @@ class PrescriberDirectoryDownload
         }
         catch (Exception ex)
         {
+            if (zip != null) zip.Close();
             Errorlog.WriteError("AddPrescriber", "UnzipPrescriberDir", ex.Message, null);
             return "";
         }
@@ -667,8 +668,7 @@ class PrescriberDirectoryDownload
                             // Columns come from SS_Dir_PrescriberFormat, where Start is 1-based,
                             // hence start - 1. Example: Start 11, Width 10 reads characters 11 to
                             // 20 of the line. A line shorter than start + width - 1 throws, and
-                            // the outer catch then ends the whole load, leaving only the rows
-                            // inserted so far.
+                            // the outer catch then ends the whole load and the caller's run.
                             colValue = line.Substring(start - 1, width);
                             // Hashtable.Add throws on a duplicate key, so each Field name in the
                             // format table has to appear only once.
@@ -694,6 +694,7 @@ class PrescriberDirectoryDownload
         catch (Exception ex)
         {
             Errorlog.WriteError("AddPrescriber", "ExtractPrescriberDirFile", ex.Message, null);
+            throw;
         }
     }
 

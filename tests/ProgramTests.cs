@@ -10,6 +10,7 @@ using static Workplace;
 public class ProgramTests
 {
     static readonly string BadStartLine = "5555555550001" + "GREEN".PadRight(35) + "ROSE".PadRight(140) + "1".PadRight(5) + "2020-13-45".PadRight(22) + "2099-12-31T00:00:00.0Z";
+    static readonly string BlankSpiLine = "".PadRight(13) + "GRAY".PadRight(175) + "1".PadRight(5) + "2020-01-15T00:00:00.0Z" + "2099-12-31T00:00:00.0Z";
 
     static string Prescriber(string spi)
     {
@@ -32,9 +33,9 @@ public class ProgramTests
     }
 
     [Fact]
-    public void NightlyUpdateOnProductionUpdatesPrescribersOnFileAndSkipsABadRow()
+    public void NightlyUpdateOnProductionUpdatesPrescribersOnFileAndSkipsBadRows()
     {
-        Serve(BadStartLine);
+        Serve(BadStartLine, BlankSpiLine);
         Prepare("1");
         RunProgram();
 
@@ -71,10 +72,14 @@ public class ProgramTests
     }
 
     [Fact]
-    public void NothingIsUpdatedWithoutAUserNameOrWithAnUnknownDirectoryAddress()
+    public void NothingIsUpdatedFromAShortLineWithoutAUserNameOrWithAnUnknownDirectoryAddress()
     {
-        Serve();
+        Serve("1234567890002JONES");
         Prepare("0");
+        RunProgram();
+        Assert.Equal("|||0", Prescriber("1234567890001"));
+        Assert.Equal(0, DB.GetData("select * from ss_setting where SS_NightlyUpdate is not null").Rows.Count);
+
         DB.GetData("update ss_setting set Stagging_Directory_UserName = ''");
         RunProgram();
         Assert.Equal("|||0", Prescriber("1234567890001"));
