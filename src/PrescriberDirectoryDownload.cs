@@ -49,7 +49,7 @@ class PrescriberDirectoryDownload
                 DataTable dtPharmacy = DB.GetData("select top 1 * from rx_pharmacy");
                 if (!(dtPharmacy.Rows.Count > 0)) return;
                 this.objGeneral = new HLS.SureScript.ClsGeneral(ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
-                DeserialiseXMLtoObject deserialirXML = new DeserialiseXMLtoObject();
+                DeserialiseXMLtoObject deserialiseXML = new DeserialiseXMLtoObject();
                 XMLReq = objGeneral.DirectoryDownloadRequest(dtSetting);
                 if (XMLReq == "") return;
                 // -1 means the web service call never times out, because a directory request can
@@ -157,16 +157,16 @@ class PrescriberDirectoryDownload
         string Process = "";
         string query = ""; string Name = ""; string Address1 = ""; string Address2 = "";
         string docType = "1";
-        string trans = "";
+        string spi = "";
         for (int i = 0; i < dtPrescriber.Rows.Count; i++)
         {
             try
             {
                 query = "";
-                trans = dtPrescriber.Rows[i]["SPI"].ToString().Trim();
+                spi = dtPrescriber.Rows[i]["SPI"].ToString().Trim();
                 // A row with a blank SPI is skipped, and the rows after it are still processed.
-                if (trans == "") continue;
-                DataTable dt = DB.GetData("select recordid from rx_prescriber where Sure_Scripts_SPI='" + SqlEscape(trans) + "'");
+                if (spi == "") continue;
+                DataTable dt = DB.GetData("select recordid from rx_prescriber where Sure_Scripts_SPI='" + SqlEscape(spi) + "'");
                 
                 Name = dtPrescriber.Rows[i]["LastName"].ToString().Trim() + "," + dtPrescriber.Rows[i]["FirstName"].ToString().Trim();
                 if (dtPrescriber.Rows[i]["MiddleName"].ToString().Trim() != "")
@@ -225,7 +225,7 @@ class PrescriberDirectoryDownload
             string className = "";
             string downloadLink = "";
             objGeneral = new HLS.SureScript.ClsGeneral(ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
-            DeserialiseXMLtoObject deserialirXML = new DeserialiseXMLtoObject();
+            DeserialiseXMLtoObject deserialiseXML = new DeserialiseXMLtoObject();
             string PostDirectoryMsgURL = "";
             string UserName = "";
             string Password = "";
@@ -259,7 +259,7 @@ class PrescriberDirectoryDownload
                 // A response without a Message element is treated as no update, not as an error.
                 if (!resServices.Contains("Message"))
                     return "";
-                Message objMessage = (Message)deserialirXML.ReadXMLHeaderString(resServices);
+                Message objMessage = (Message)deserialiseXML.ReadXMLHeaderString(resServices);
                 //Check response type of surescript
                 if (className == "") className = this.GetClassName(objMessage.Body.Error);
                 if (className == "") className = this.GetClassName(objMessage.Body.Status);
@@ -304,7 +304,7 @@ class PrescriberDirectoryDownload
             string className = "";
             string downloadLink = "";
             objGeneral = new HLS.SureScript.ClsGeneral(ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
-            DeserialiseXMLtoObject deserialirXML = new DeserialiseXMLtoObject();
+            DeserialiseXMLtoObject deserialiseXML = new DeserialiseXMLtoObject();
             string PostDirectoryMsgURL = "";
             string UserName = "";
             string Password = "";
@@ -339,7 +339,7 @@ class PrescriberDirectoryDownload
             {
                 if (!resServices.Contains("Message"))
                     return "";
-                Message objMessage = (Message)deserialirXML.ReadXMLHeaderString(resServices);
+                Message objMessage = (Message)deserialiseXML.ReadXMLHeaderString(resServices);
                 //Check response type of surescript
                 if (className == "") className = this.GetClassName(objMessage.Body.Error);
                 if (className == "") className = this.GetClassName(objMessage.Body.Status);
@@ -396,7 +396,7 @@ class PrescriberDirectoryDownload
                 DataTable dtPharmacy = DB.GetData("select top 1 * from rx_pharmacy");
                 if (!(dtPharmacy.Rows.Count > 0)) return;
                 this.objGeneral = new HLS.SureScript.ClsGeneral(ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
-                DeserialiseXMLtoObject deserialirXML = new DeserialiseXMLtoObject();
+                DeserialiseXMLtoObject deserialiseXML = new DeserialiseXMLtoObject();
                 XMLReq = objGeneral.FullyDirectoryDownloadRequest(dtSetting);
                 if (XMLReq == "") return;
                 SureScriptWebRef.Timeout = -1;
@@ -637,7 +637,7 @@ class PrescriberDirectoryDownload
         try
         {
             string[] lines;
-            Hashtable requestedPharmacyTable;
+            Hashtable lineFields;
             int start, width;
             lines = System.IO.File.ReadAllLines(FilePath);
             if (lines.Length == 0)
@@ -659,7 +659,7 @@ class PrescriberDirectoryDownload
                     string colValue;
                     foreach (string line in lines)
                     {
-                        requestedPharmacyTable = new Hashtable();
+                        lineFields = new Hashtable();
                         for (int colCount = 0; colCount < dt.Rows.Count; colCount++)
                         {
                             fieldName = dt.Rows[colCount]["Field"].ToString();
@@ -672,12 +672,12 @@ class PrescriberDirectoryDownload
                             colValue = line.Substring(start - 1, width);
                             // Hashtable.Add throws on a duplicate key, so each Field name in the
                             // format table has to appear only once.
-                            requestedPharmacyTable.Add(fieldName, colValue);
+                            lineFields.Add(fieldName, colValue);
                         }
 
                         // Hashtable order is not the format table's order. Column names and values
                         // are built in the same pass, so they still line up in the insert.
-                        foreach (DictionaryEntry row in requestedPharmacyTable)
+                        foreach (DictionaryEntry row in lineFields)
                         {
                             query += row.Key + ",";
                             // Quotes are stripped rather than doubled, and values are trimmed, so
