@@ -49,12 +49,11 @@ class PrescriberDirectoryDownload
                 DataTable dtPharmacy = DB.GetData("select top 1 * from rx_pharmacy");
                 if (!(dtPharmacy.Rows.Count > 0)) return;
                 this.objGeneral = new HLS.SureScript.ClsGeneral(ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
-                DeserialiseXMLtoObject deserialiseXML = new DeserialiseXMLtoObject();
                 XMLReq = objGeneral.DirectoryDownloadRequest(dtSetting);
                 if (XMLReq == "") return;
-                // -1 means the web service call never times out, because a directory request can
+                // The web service call never times out, because a directory request can
                 // run for a long time.
-                SureScriptWebRef.Timeout = -1;
+                SureScriptWebRef.Timeout = System.Threading.Timeout.Infinite;
                 // The file name is "N_" plus today's date. The format "MMddyyy" uses three y's,
                 // which .NET prints as at least three year digits, so the result is the same as
                 // with four for any current year.
@@ -86,7 +85,7 @@ class PrescriberDirectoryDownload
                     return;
                 }
                 if (HLSServiceRef == null) HLSServiceRef = new HLSWebService();
-                HLSServiceRef.Timeout = -1;
+                HLSServiceRef.Timeout = System.Threading.Timeout.Infinite;
                 // On staging, the returned link is appended to the configured download URL, and
                 // the link itself is also passed as the file name.
                 result = HLSServiceRef.SSPrescriberZipDownload(FileDownLoadURL + result, result, UserName, Password);
@@ -396,10 +395,9 @@ class PrescriberDirectoryDownload
                 DataTable dtPharmacy = DB.GetData("select top 1 * from rx_pharmacy");
                 if (!(dtPharmacy.Rows.Count > 0)) return;
                 this.objGeneral = new HLS.SureScript.ClsGeneral(ClsGeneral.DecodePassword(ClsConfig.ConfigList["DBCONFIG"].ToString()));
-                DeserialiseXMLtoObject deserialiseXML = new DeserialiseXMLtoObject();
                 XMLReq = objGeneral.FullyDirectoryDownloadRequest(dtSetting);
                 if (XMLReq == "") return;
-                SureScriptWebRef.Timeout = -1;
+                SureScriptWebRef.Timeout = System.Threading.Timeout.Infinite;
                 // "F_" marks a full download, where "N_" in the nightly path marks an update. The
                 // date format is the same.
                 result = SureScriptWebRef.SSDirectoryDownloadRequest(PostDirectoryMsgURL, FileDownLoadURL, "F_" + DateTime.Now.Date.ToString("MMddyyy"), dtPharmacy.Rows[0]["Name"].ToString().Trim(), UserName, Password, XMLReq);
@@ -430,7 +428,7 @@ class PrescriberDirectoryDownload
                     return;
                 }
                 if (HLSServiceRef == null) HLSServiceRef = new HLSWebService();
-                HLSServiceRef.Timeout = -1;
+                HLSServiceRef.Timeout = System.Threading.Timeout.Infinite;
                 // Same steps as the nightly path, but the link comes from the full-directory
                 // request.
                 result = HLSServiceRef.SSPrescriberZipDownload(FileDownLoadURL + result, result, UserName, Password);
@@ -596,13 +594,12 @@ class PrescriberDirectoryDownload
         ZipStorer zip = null;
         try
         {
-            string path = "",test="";
+            string path = "";
             if (ZipDirPath == "" || ZipPath == "") return "";
             zip = ZipStorer.Open(ZipPath, System.IO.FileAccess.Read);
 
             // Read the central directory collection
             List<ZipStorer.ZipFileEntry> dir = zip.ReadCentralDir();
-            bool Status;
             // Extract the last entry only
             int i = 1;
             // Only the last central-directory entry is extracted. Any earlier entries in the zip
@@ -611,11 +608,10 @@ class PrescriberDirectoryDownload
             {
                 if (i == dir.Count)
                 {
-                    test = entry.FilenameInZip.ToString();
                     // GetFileName drops any folder part of the name in the zip, so the file is
                     // always written straight into ZipDirPath.
                     path = ZipDirPath + "\\" + Path.GetFileName(entry.FilenameInZip);
-                    Status = zip.ExtractFile(entry, path);
+                    zip.ExtractFile(entry, path);
                 }
                 i++;
             }
@@ -653,7 +649,6 @@ class PrescriberDirectoryDownload
             DataTable dt = DB.GetData("select * from SS_Dir_PrescriberFormat");
             if (dt.Rows.Count > 0)
             {
-                int iTenCount = 0;
                 if (lines.Length > 0)
                 {
                     string colValue;
@@ -686,7 +681,6 @@ class PrescriberDirectoryDownload
                         }
                         DB.GetData("insert into " + TableName + " (" + query + "CreatedDate) values(" + value + "getdate())");
                         value = ""; query = "";
-                        iTenCount++;
                     }
                 }
             }
@@ -712,7 +706,7 @@ class PrescriberDirectoryDownload
         if (obj == null) return "";
         else
         {
-            return obj.GetType().Name.ToString().Trim();
+            return obj.GetType().Name;
         }
     }
 
@@ -766,7 +760,7 @@ class PrescriberDirectoryDownload
 
     public static string FormatUTCToDateTime(string Date)
     {
-        if (Date.ToString() == "") return "";
+        if (Date == "") return "";
         else
             return DateTime.ParseExact(Date, "yyyy-MM-ddTHH:mm:ss.fZ", System.Globalization.CultureInfo.InvariantCulture,
        System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal).ToString("MM/dd/yyyy");
