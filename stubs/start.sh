@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# The start: builds the program and the web-services stand-in, makes the working folder run/ with a
+# Builds the program and the web-services stand-in, makes the working folder run/ with a
 # SQLite database from db/schema.sql and stubs/sample.sql and the config file, starts the stand-in,
 # runs the program under Mono and stops the stand-in. run/prescribers.db and the program's Error
 # folder (src/bin/Debug/net48/Error) stay to read. SS_LIVE=0 runs the staging path.

@@ -4,7 +4,7 @@ using Xunit;
 using static Workplace;
 
 /// <summary>
-/// The jobs that only need the database, and the T-SQL forms the program sends.
+/// What only needs the database, and the T-SQL forms the program sends.
 /// </summary>
 public class DatabaseTests
 {
